@@ -21,6 +21,7 @@ public class RigidbodyMove : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        controll_boll();
     }
 
     public void shoot()

@@ -71,7 +71,7 @@ public class boll : MonoBehaviour
         else
         {
             cos1 = Vector3.Dot(v1, u) / v1.magnitude;
-            s1 = Mathf.Sin(Mathf.Acos(cos1));
+            s1 = -Vector3.Dot(v1, U) / v1.magnitude;
         }
 
         if (v2.magnitude < 1e-4f)
@@ -81,7 +81,7 @@ public class boll : MonoBehaviour
         else
         {
             cos2 = Vector3.Dot(v2, u) / v2.magnitude;
-            s2 = Mathf.Sin(Mathf.Acos(cos2));
+            s2 = -Vector3.Dot(v2, U) / v2.magnitude;
         }
 
         Vector3 nv1 =

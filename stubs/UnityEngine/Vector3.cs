@@ -48,7 +48,6 @@ namespace UnityEngine
         public const float PI = MathF.PI;
         public static float Sin(float f) => MathF.Sin(f);
         public static float Cos(float f) => MathF.Cos(f);
-        public static float Acos(float f) => MathF.Acos(f);
     }
 
     public static class Debug
