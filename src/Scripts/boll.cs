@@ -1,4 +1,3 @@
-using System; // Unity의 .NET Standard 2.0/2.1에서 ValueTuple 사용 가능
 using UnityEngine;
 
 public class boll : MonoBehaviour
@@ -43,7 +42,7 @@ public class boll : MonoBehaviour
     }
 
     /// <summary>
-    /// Unity 버전 calculate_boll_crash (2차원 기반)
+    /// 충돌 후 두 공의 속도 계산 (2차원 기반)
     /// </summary>
     private (Vector3, Vector3) calculate_boll_crash(
         Vector3 v1,     // me
