@@ -4,14 +4,14 @@ public class Shoot_boll : MonoBehaviour
 {
     public GameObject shoot_UI;
     public GameObject[] boll = new GameObject[6];//모든공
-    boll[] boll_rb = new boll[6];//공 스크립트 배열
+    boll[] boll_script = new boll[6];//공 스크립트 배열
     public bool check=true;
     
     void Start()
     {
         for (int i = 0; i < 6; i++)
         {
-            boll_rb[i] = boll[i].GetComponent<boll>();
+            boll_script[i] = boll[i].GetComponent<boll>();
         }
     }
 
@@ -26,14 +26,14 @@ public class Shoot_boll : MonoBehaviour
     bool is_stop()
     {
         //흰 공이 골인을 했으면 모든 입력 종료 
-        if (boll_rb[0].isGoal)
+        if (boll_script[0].isGoal)
         {
             return false;
         }
         //공들이 모두 정지 했으면 true 반환
         for (int i = 0; i < 6; i++)
         {
-            if(!((boll_rb[i].velocity.magnitude < 0.0001f )|| boll_rb[i].isGoal))
+            if(!((boll_script[i].velocity.magnitude < 0.0001f )|| boll_script[i].isGoal))
             {
                 return false;
             }
